@@ -1,0 +1,150 @@
+using UnityEngine;
+
+public class PlayGSHandler : MonoBehaviour {
+
+    /// <summary>
+    /// These are private but serialized, so their values come from the Inspector rather than code.
+    /// </summary>
+    [SerializeField]
+    string ClientID, LeaderBoardID;
+
+    public string[] AchievementIDs;
+
+    bool isLeaderBoardLoggedIn, isAchievementsLoggedIn;
+    private static PlayGSHandler _instance = null;
+    /// <summary>
+    /// Finds the scene instance on first access. Start also assigns this, so once Start has run the
+    /// property returns this object, even if other instances exist.
+    /// </summary>
+    public static PlayGSHandler Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType(typeof(PlayGSHandler)) as PlayGSHandler;
+            }
+
+            return _instance;
+        }
+        set
+        {
+            _instance = value;
+        }
+    }
+
+    void Start ()
+    {
+        _instance = this;
+    }
+	
+    void OnEnable()
+    {
+    }
+    /// <summary>
+    /// Failure clears both pending flags, so a later successful sign-in does not open a view from
+    /// before.
+    /// </summary>
+    void HandleauthenticationFailedEvent(string obj)
+    {
+        Debug.Log("PlayGames Authentication failed");
+        isLeaderBoardLoggedIn = false;
+        isAchievementsLoggedIn = false;
+
+    }
+    /// <summary>
+    /// Each flag that is set when sign-in succeeds opens its matching view. Both are then cleared,
+    /// so the next success opens nothing unless a flag is set again.
+    /// </summary>
+    void HandleauthenticationSucceededEvent(string obj)
+    {
+        Debug.Log("PlayGames Authentication successful");
+
+        if (isLeaderBoardLoggedIn)
+            ShowLeaderBoard();
+
+        if (isAchievementsLoggedIn)
+            ShowAchievements();
+
+        isLeaderBoardLoggedIn = false;
+        isAchievementsLoggedIn = false;
+    }
+    void OnDisable()
+    {
+    }
+    public void AuthenticatePlayer()
+    {
+    }    
+    public void SignInOut()
+    {
+    }
+    void ShowLeaderBoards()
+    {
+    }
+    public void ShowLeaderBoard()
+    {
+    }
+    public void SubmitScore(long score)
+    {
+    }
+
+    public void ShowAchievements()
+    {
+    }
+    /// <summary>
+    /// The index is 1-based and runs from 1 to 10. Any other value is only logged.
+    /// </summary>
+    public void UnlockAchievement(int indexx)
+    {
+        Debug.Log("Unlocking Achievement " + indexx);
+        switch (indexx)
+        {
+            case 1:
+                {
+                }
+                break;
+            case 2:
+                {
+                }
+                break;
+            case 3:
+                {
+                }
+                break;
+            case 4:
+                {
+                }
+                break;
+            case 5:
+                {
+                }
+                break;
+            case 6:
+                {
+                }
+                break;
+            case 7:
+                {
+                }
+                break;
+            case 8:
+                {
+                }
+                break;
+            case 9:
+                {
+                }
+                break;
+            case 10:
+                {
+                }
+                break;
+        }
+    }
+    
+
+    public void UnlockAchievements()
+    {
+        Debug.Log("UnlockAchievements");
+    }
+}
