@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// POSITION is the default value 0.
+/// </summary>
+public enum TransfPosition
+{
+	POSITION,
+	LOCAL_POSITION
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public enum eACHIEVEMENTS_STATE
+{
+	None,
+	Achievement1,
+	Achievement2,
+	Achievement3,
+	Achievement4,
+	Achievement5,
+	Achievement6,
+	Achievement7,
+	Achievement8,
+	Achievement9,
+	Achievement10,
+	Achievement11,
+	Achievement12,
+	Achievement13,
+	Achievement14,
+	Achievement15,
+	Achievement16,
+	Achievement17,
+	Achievement18,
+	Achievement19,
+	Achievement20,
+	Achievement21,
+	Achievement22,
+	Achievement23,
+	Achievement24,
+	Achievement25,
+	Achievement26,
+	Achievement27,
+	Achievement28,
+	Achievement29,
+	Achievement30
+}
