@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Program
 {
@@ -76,7 +77,7 @@ public static class Program
 				break;
 			case "scene":
 				foreach (GameObject go in GameObject.Scene())
-					Console.WriteLine(go.name + (go.activeSelf ? " active " : " inactive ") + go.transform.position + " " + string.Join(", ", go.GetComponents().Select(c => c.GetType().Name)));
+					Console.WriteLine(go.name + (go.activeSelf ? " active " : " inactive ") + go.transform.position + " " + string.Join(", ", go.GetComponents().Select(c => c is Text ? "Text \"" + ((Text)c).text + "\"" : c.GetType().Name)));
 				break;
 			default:
 				Console.WriteLine("Unknown command " + words[0]);

@@ -38,14 +38,17 @@ public class AdsManager : MonoBehaviour
 
 	public void RequestToRateMe()
 	{
+		Application.OpenURL(rateLink);
     }
 
     public void RequestToYouTube()
 	{
+		Application.OpenURL(youtubeLink);
 	}
 	
 	public void RequestToDownload()
 	{
+		Application.OpenURL(downloadLink);
 	}
 	
 	public void RequestToFBShare(string _description)

@@ -447,6 +447,7 @@ public class ExternalInterfaceHandler : MonoBehaviour
     /// </summary>
     void OnInAppClick(string _InAppID)
     {
+        IAB_Manager.Instance.PurchaseItem(_InappIds[int.Parse(_InAppID)]);
     }
     #endregion
     //============================================================
@@ -470,6 +471,9 @@ public class ExternalInterfaceHandler : MonoBehaviour
     public string getStringForBuyButtons(int buttonId)
     {
         string _Price = string.Empty;
+        IABInventory _Item = IAB_Manager.Instance.GetItemByProductID(_InappIds[buttonId]);
+        if (_Item != null)
+            _Price = _Item.FormattedPrices;
 
         return _Price;
 

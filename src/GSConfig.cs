@@ -47,10 +47,13 @@ public class GSConfig : MonoBehaviour {
 
 	public static void SubmitScore(int scorre)
 	{
+		PlayGames.SubmitScore(LeaderBoardID, scorre);
 	}
 	
 	void Start () 
 	{
+		PlayGames.authenticationSucceededEvent += authenticationSucceededEvent;
+		PlayGames.authenticationFailedEvent += HandleAuthenticationFailedEvent;
         Debug.Log("------- GSCOnfig start::" + objCollectList.Length);
         print("------- GSCOnfig start 11::" + objCollectList.Length);
         // A non-empty saved array takes precedence. Otherwise the 18 defaults are written out, so
@@ -75,6 +78,8 @@ public class GSConfig : MonoBehaviour {
 
 	void OnDisable()
 	{
+		PlayGames.authenticationSucceededEvent -= authenticationSucceededEvent;
+		PlayGames.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
 	}
 	
 	private void authenticationSucceededEvent(string param){
@@ -95,33 +100,43 @@ public class GSConfig : MonoBehaviour {
 		{
 		case 1:
 		{
+			PlayGames.UnlockAchievement(ACH_1);
 		}break;
 		case 2:
 		{
+			PlayGames.UnlockAchievement(ACH_2);
 		}break;
 		case 3:
 		{
+			PlayGames.UnlockAchievement(ACH_3);
 		}break;
 		case 4:
 		{
+			PlayGames.UnlockAchievement(ACH_4);
 		}break;
 		case 5:
 		{
+			PlayGames.UnlockAchievement(ACH_5);
 		}break;
 		case 6:
 		{
+			PlayGames.UnlockAchievement(ACH_6);
 		}break;
 		case 7:
 		{
+			PlayGames.UnlockAchievement(ACH_7);
 		}break;
 		case 8:
 		{
+			PlayGames.UnlockAchievement(ACH_8);
 		}break;
 		case 9:
 		{
+			PlayGames.UnlockAchievement(ACH_9);
 		}break;
 		case 10:
 		{
+			PlayGames.UnlockAchievement(ACH_10);
 		}break;
 		}
 	}

@@ -34,6 +34,7 @@ public class IAB_PriceHandler : MonoBehaviour
 	{
 		if (IAB_Manager.Instance.ItemList.Count >= 2)
 		{
+			SelfUILabel.text = PrependString + IAB_Manager.Instance.ItemList[DiscountPriceId].FormattedPrices + AppendString;
 			this.HasPriceBeenSet = true;
 		}
 	}

@@ -40,6 +40,8 @@ public class PlayGSHandler : MonoBehaviour {
 	
     void OnEnable()
     {
+        PlayGames.authenticationSucceededEvent += HandleauthenticationSucceededEvent;
+        PlayGames.authenticationFailedEvent += HandleauthenticationFailedEvent;
     }
     /// <summary>
     /// Failure clears both pending flags, so a later successful sign-in does not open a view from
@@ -71,25 +73,50 @@ public class PlayGSHandler : MonoBehaviour {
     }
     void OnDisable()
     {
+        PlayGames.authenticationSucceededEvent -= HandleauthenticationSucceededEvent;
+        PlayGames.authenticationFailedEvent -= HandleauthenticationFailedEvent;
     }
     public void AuthenticatePlayer()
     {
+        PlayGames.Authenticate();
     }    
     public void SignInOut()
     {
+        if (PlayGames.IsSignedIn)
+            PlayGames.SignOut();
+        else
+            AuthenticatePlayer();
     }
     void ShowLeaderBoards()
     {
     }
+    /// <summary>
+    /// Signed out, this sets its pending flag and signs in; the success handler then opens the view.
+    /// </summary>
     public void ShowLeaderBoard()
     {
+        if (PlayGames.IsSignedIn)
+            PlayGames.ShowLeaderboard(LeaderBoardID);
+        else
+        {
+            isLeaderBoardLoggedIn = true;
+            AuthenticatePlayer();
+        }
     }
     public void SubmitScore(long score)
     {
+        PlayGames.SubmitScore(LeaderBoardID, score);
     }
 
     public void ShowAchievements()
     {
+        if (PlayGames.IsSignedIn)
+            PlayGames.ShowAchievements();
+        else
+        {
+            isAchievementsLoggedIn = true;
+            AuthenticatePlayer();
+        }
     }
     /// <summary>
     /// The index is 1-based and runs from 1 to 10. Any other value is only logged.
@@ -101,42 +128,52 @@ public class PlayGSHandler : MonoBehaviour {
         {
             case 1:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[0]);
                 }
                 break;
             case 2:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[1]);
                 }
                 break;
             case 3:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[2]);
                 }
                 break;
             case 4:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[3]);
                 }
                 break;
             case 5:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[4]);
                 }
                 break;
             case 6:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[5]);
                 }
                 break;
             case 7:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[6]);
                 }
                 break;
             case 8:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[7]);
                 }
                 break;
             case 9:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[8]);
                 }
                 break;
             case 10:
                 {
+                    PlayGames.UnlockAchievement(AchievementIDs[9]);
                 }
                 break;
         }

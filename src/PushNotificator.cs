@@ -21,7 +21,7 @@ public class PushNotificator : MonoBehaviour
 	void Start () 
 	{
 
-		OneSignal.StartInit(appID, googlePojectNumber).EndInit();
+		OneSignal.StartInit(appID, googlePojectNumber).HandleNotification(HandleNotification).EndInit();
 		OneSignal.EnableVibrate(false);
 		
 	}
@@ -97,6 +97,7 @@ public class PushNotificator : MonoBehaviour
 	
 	public static void ClearLocalNotifications()
 	{
+		LocalNotifications.CancelAll();
 	}
 	
 	public static void ShowwklylNotification(int seconds)
@@ -108,5 +109,8 @@ public class PushNotificator : MonoBehaviour
 		// The stored ID replaces the static field only when the key exists.
 		if(PlayerPrefs.HasKey("wklyNotificationID"))
 			wklyNotificationID = PlayerPrefs.GetInt("wklyNotificationID");
+
+		LocalNotifications.Schedule(wklyNotificationID, seconds, localNotifList[rnd]);
+		PlayerPrefs.SetInt("wklyNotificationID", ++wklyNotificationID);
 	}
 }
