@@ -29,6 +29,8 @@ public static class Program
 			try
 			{
 				Run(words);
+				// Input is handled within a frame, so a scene loaded by the command has started after it.
+				FrameLoop.Run(FrameLoop.Step);
 			}
 			catch (Exception e)
 			{
@@ -95,7 +97,7 @@ public static class Program
 			return;
 		}
 		var call = target.GetComponents()
-			.SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).Select(m => new { c, m }))
+			.SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public).Select(m => new { c, m }))
 			.Where(x => x.m.Name == methodName && x.m.GetParameters().Length >= args.Length)
 			.OrderBy(x => x.m.GetParameters().Length).FirstOrDefault();
 		if (call == null)

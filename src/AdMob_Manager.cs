@@ -27,11 +27,12 @@ public class AdMob_Manager : MonoBehaviour
 	/// </summary>
 	public void LoadBanner(int width, int height, AdPosition position, bool showOnLoad)
 	{
-		if (PlayerPrefs.GetInt("NoADS") == 1)
-			return;
-
 		if (bannerView != null)
 			bannerView.Destroy();
+		bannerView = null;
+
+		if (PlayerPrefs.GetInt("NoADS") == 1)
+			return;
 
 		bannerView = new BannerView(BannerID, width, height, position);
 		bannerView.LoadAd();

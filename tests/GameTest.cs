@@ -2,6 +2,7 @@
 // stand-ins print.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -40,6 +41,16 @@ public abstract class GameTest : IDisposable
 		return null;
 	}
 
+	// A private serialized field, as the Inspector sets it.
+	protected static object Field(object target, string field, object value = null)
+	{
+		FieldInfo info = target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		if (value != null)
+			info.SetValue(target, value);
+		return info.GetValue(target);
+	}
+
+	/// <summary>Loads the scene and runs one frame, so that its Start methods have run.</summary>
 	protected static void Load(int index)
 	{
 		Application.LoadLevel(index);
