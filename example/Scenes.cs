@@ -26,7 +26,7 @@ public static class Scenes
 		Application.buildList = new[] { "Splash", "GameUI", "TrainSelectionPage", "Level1" };
 		Application.sceneBuilder = Build;
 		foreach (string[] p in products.Select(p => p.Split('|')))
-			GoogleIAB.catalogue[p[0]] = new GoogleIABItem { productId = p[0], description = p[1], formattedPrice = p[2] };
+			GoogleIAB.catalogue[p[0]] = new GoogleIABItem { description = p[1], formattedPrice = p[2] };
 	}
 
 	/// <summary>Builds the objects inactive, sets their fields, then activates them in order, so that Awake sees the fields.</summary>
@@ -132,7 +132,7 @@ public static class Scenes
 		Set(trainManager, "_DiffTrains", trains);
 		Set(trainManager, "_trainPos", spawnPoint.transform);
 		GameObject uiCamera = Make("UICamera", true, new Vector3(0, 0, -10));
-		uiCamera.AddComponent<Camera>().orthographic = true;
+		uiCamera.AddComponent<Camera>();
 		PositionController corner = Add<PositionController>("PauseButton");
 		corner.gameObject.AddComponent<SpriteRenderer>().bounds = new Bounds(Vector3.zero, new Vector3(2, 1, 0));
 		Set(corner, "mCamera", uiCamera.GetComponent<Camera>());

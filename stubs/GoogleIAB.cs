@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 public class GoogleIABItem
 {
-	public string productId, description, formattedPrice;
+	public string description, formattedPrice;
 }
 
 public class GoogleIABReceipt
