@@ -38,11 +38,11 @@ public class PositionController : MonoBehaviour {
 		}
 		
 		if (GetComponent<SpriteRenderer> ()) {
-			// A 2x1 sprite with gap (0.4, 0.2) moves by (-1.2, 0.6).
-			_objectPosition += new Vector3 (-(bounds.size.x + gap.x) / 2, (bounds.size.y + gap.y) / 2, 0);
+			// A 2x1 sprite with gap (0.4, 0.2) moves inward by (-1.2, 0.6) from the bottom-right, (1.2, -0.6) from the top-left.
+			_objectPosition += new Vector3 (-(bounds.size.x + gap.x) / 2, (bounds.size.y + gap.y) / 2, 0) * (isLeftSide ? -1 : 1);
 		}
 		else {
-			_objectPosition += new Vector3 (-gap.x / 2, gap.y / 2, 0);
+			_objectPosition += new Vector3 (-gap.x / 2, gap.y / 2, 0) * (isLeftSide ? -1 : 1);
 		}
 		
 		if (trasPosition == TransfPosition.POSITION) {

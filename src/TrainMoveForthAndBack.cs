@@ -34,12 +34,13 @@ public class TrainMoveForthAndBack : MonoBehaviour {
 			}
 			else
 			{
-				// Facing is corrected only while playerDistance is below 15; otherwise the train
-				// keeps moving along its current forward.
+				// The train faces its waypoint and moves only while playerDistance is below 15.
 				if(IsPlayerInRegion(15f))
+				{
 					transform.LookAt(targetPosition);
 				
-				transform.Translate(Vector3.forward * speed*Time.smoothDeltaTime);
+					transform.Translate(Vector3.forward * speed*Time.smoothDeltaTime);
+				}
 			}
 		}
 		else

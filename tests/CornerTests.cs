@@ -12,7 +12,7 @@ public class CornerTests : GameTest
 	public void ASpriteGoesInsideTheTopLeftCornerWithItsGap()
 	{
 		Load(3);
-		Near(new Vector3(-10.09f, 5.6f, 0), Named("PauseButton").transform.position);
+		Near(new Vector3(-7.69f, 4.4f, 0), Named("PauseButton").transform.position);
 	}
 
 	[Fact]

@@ -50,16 +50,16 @@ public class TrainTests : GameTest
 	}
 
 	[Fact]
-	public void TheShuttleFacesItsWaypointOnlyWhileThePlayerIsNear()
+	public void TheShuttleWaitsWhileThePlayerIsFarAndFacesItsWaypointWhenNear()
 	{
 		Load(3);
 		TrainMoveForthAndBack shuttle = Find<TrainMoveForthAndBack>();
 		shuttle.waypoint[0].position = new Vector3(20, 0, 0);
 		shuttle.playerDistance = 15;
 		FrameLoop.Run(1);
-		Assert.Equal(new Vector3(0, 0, 5.1f).ToString(), shuttle.transform.position.ToString());
+		Assert.Equal(new Vector3(0, 0, 0.1f).ToString(), shuttle.transform.position.ToString());
 		shuttle.playerDistance = 14;
 		FrameLoop.Run(1);
-		Assert.Equal(Quaternion.LookRotation(new Vector3(20, 0, -5)).ToString(), shuttle.transform.rotation.ToString());
+		Assert.Equal(new Vector3(5, 0, 0.08f).ToString(), shuttle.transform.position.ToString());
 	}
 }
