@@ -45,9 +45,9 @@ public class GSConfig : MonoBehaviour {
 		obj = this;
 	}
 
-	public static void SubmitScore(int scorre)
+	public static void SubmitScore(int score)
 	{
-		PlayGames.SubmitScore(LeaderBoardID, scorre);
+		PlayGames.SubmitScore(LeaderBoardID, score);
 	}
 	
 	void Start () 
@@ -94,9 +94,9 @@ public class GSConfig : MonoBehaviour {
 	/// <summary>
 	/// The index is 1-based and runs from 1 to 10. Any other value is only logged.
 	/// </summary>
-	public static void Ach_unlock(int indexx) {
-		Debug.Log("INDEX VALUE "+indexx);
-		switch(indexx)
+	public static void Ach_unlock(int index) {
+		Debug.Log("INDEX VALUE "+index);
+		switch(index)
 		{
 		case 1:
 		{

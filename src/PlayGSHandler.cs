@@ -40,14 +40,14 @@ public class PlayGSHandler : MonoBehaviour {
 	
     void OnEnable()
     {
-        PlayGames.authenticationSucceededEvent += HandleauthenticationSucceededEvent;
-        PlayGames.authenticationFailedEvent += HandleauthenticationFailedEvent;
+        PlayGames.authenticationSucceededEvent += HandleAuthenticationSucceededEvent;
+        PlayGames.authenticationFailedEvent += HandleAuthenticationFailedEvent;
     }
     /// <summary>
     /// Failure clears both pending flags, so a later successful sign-in does not open a view from
     /// before.
     /// </summary>
-    void HandleauthenticationFailedEvent(string obj)
+    void HandleAuthenticationFailedEvent(string obj)
     {
         Debug.Log("PlayGames Authentication failed");
         isLeaderBoardLoggedIn = false;
@@ -58,7 +58,7 @@ public class PlayGSHandler : MonoBehaviour {
     /// Each flag that is set when sign-in succeeds opens its matching view. Both are then cleared,
     /// so the next success opens nothing unless a flag is set again.
     /// </summary>
-    void HandleauthenticationSucceededEvent(string obj)
+    void HandleAuthenticationSucceededEvent(string obj)
     {
         Debug.Log("PlayGames Authentication successful");
 
@@ -73,8 +73,8 @@ public class PlayGSHandler : MonoBehaviour {
     }
     void OnDisable()
     {
-        PlayGames.authenticationSucceededEvent -= HandleauthenticationSucceededEvent;
-        PlayGames.authenticationFailedEvent -= HandleauthenticationFailedEvent;
+        PlayGames.authenticationSucceededEvent -= HandleAuthenticationSucceededEvent;
+        PlayGames.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
     }
     public void AuthenticatePlayer()
     {
@@ -121,10 +121,10 @@ public class PlayGSHandler : MonoBehaviour {
     /// <summary>
     /// The index is 1-based and runs from 1 to 10. Any other value is only logged.
     /// </summary>
-    public void UnlockAchievement(int indexx)
+    public void UnlockAchievement(int index)
     {
-        Debug.Log("Unlocking Achievement " + indexx);
-        switch (indexx)
+        Debug.Log("Unlocking Achievement " + index);
+        switch (index)
         {
             case 1:
                 {

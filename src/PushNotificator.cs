@@ -79,9 +79,9 @@ public class PushNotificator : MonoBehaviour
 		}
 	}
 	
-	public static void setPushTag(string keyyy, string valuee)
+	public static void setPushTag(string key, string value)
 	{
-		OneSignal.SendTag(keyyy, valuee);
+		OneSignal.SendTag(key, value);
 	}
 	
 	public static void ShowLocalNotification(int seconds)
