@@ -36,13 +36,13 @@ public class GSConfig : MonoBehaviour {
 	public static int[] UnlockAchievementPowerups = new int[] { 50, 75, 50, 5, 75 };
 	public static int[] UnlockAchievementUseBoosters = new int[] { 1, 3, 4, 1, 4 };
 	
-    private static GSConfig obj;
+    private static GSConfig instance;
 
     // Use this for initialization
    
 	void Awake()
 	{
-		obj = this;
+		instance = this;
 	}
 
 	public static void SubmitScore(int score)

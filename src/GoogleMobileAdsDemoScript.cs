@@ -7,7 +7,7 @@ using System;
 /// after a video was opened, not from an ad-finished callback.
 /// </summary>
 public class GoogleMobileAdsDemoScript : MonoBehaviour {
-	public static GoogleMobileAdsDemoScript mee;
+	public static GoogleMobileAdsDemoScript Instance;
 	public static int rotationID=1;
 	public static bool IwantVideoNow;
 	public static bool VideoOpened;
@@ -15,7 +15,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 
 	public static string zoneId = "rewardedVideo";
 	void Start(){
-		mee = this;
+		Instance = this;
 		if (Advertisement.isSupported) {
 			if (!Advertisement.isInitialized) {
 								Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");

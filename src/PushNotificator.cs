@@ -91,7 +91,7 @@ public class PushNotificator : MonoBehaviour
 		//show weekly
 		for(int i=1;i<6;i++){
 			// i runs 1 to 5, so delays are 259200 seconds (3 days) up to 1296000 (15 days).
-			ShowwklylNotification(i*3*24*60*60);
+			ShowWeeklyNotification(i*3*24*60*60);
 		}
 	}
 	
@@ -100,7 +100,7 @@ public class PushNotificator : MonoBehaviour
 		LocalNotifications.CancelAll();
 	}
 	
-	public static void ShowwklylNotification(int seconds)
+	public static void ShowWeeklyNotification(int seconds)
 	{
 		// The int overload excludes the upper bound, so rnd stays within 0..Length-1.
 		int rnd = Random.Range(0, localNotifList.Length);

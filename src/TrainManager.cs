@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TrainManager : MonoBehaviour
 {
-	public static TrainManager Instace;
+	public static TrainManager Instance;
 
 	GameObject _CurrentTrainObject;
 	[SerializeField] CameraSmoothFollowWithRotation _smoothFollow;

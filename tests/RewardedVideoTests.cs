@@ -18,7 +18,7 @@ public class RewardedVideoTests : GameTest
 
 	static void WatchVideo()
 	{
-		GoogleMobileAdsDemoScript.mee.ShowRewardBasedVideo();
+		GoogleMobileAdsDemoScript.Instance.ShowRewardBasedVideo();
 		FrameLoop.Pause(true);
 		FrameLoop.Pause(false);
 	}
@@ -27,7 +27,7 @@ public class RewardedVideoTests : GameTest
 	public void AVideoNotReadyIsQueuedShownOnceReadyAndPaidOnResume()
 	{
 		Load(2);
-		GoogleMobileAdsDemoScript.mee.ShowRewardBasedVideo();
+		GoogleMobileAdsDemoScript.Instance.ShowRewardBasedVideo();
 		string printed = Printed();
 		Assert.Contains("Analytics error: Failed To Load Video Ad", printed);
 		Assert.DoesNotContain("Ads: showing", printed);
