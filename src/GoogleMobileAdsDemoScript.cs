@@ -24,12 +24,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	}
 
 	public void ShowRewardBasedVideo(){
-		ShowOptions so = new ShowOptions ();
 		Debug.Log ("--# RotationID:" + GoogleMobileAdsDemoScript.rotationID);
 		// Only rotationID 1 is handled, so any other value shows nothing and queues no retry.
 		if (GoogleMobileAdsDemoScript.rotationID == 1) {
 						if (Advertisement.IsReady (zoneId)) {
-								Advertisement.Show (zoneId,so);
+								Advertisement.Show (zoneId,new ShowOptions ());
 							VideoOpened = true;
 							IwantVideoNow = false;
 						} else {

@@ -62,7 +62,7 @@ public class IAB_Manager : MonoBehaviour
 	private void DebugLog(string Message, LogType MessageLogType = LogType.Log)
 	{
 		//Check if we the log type is high enough
-		if ((int)MessageLogType > (int)this.MinLogLevel)
+		if (MessageLogType > this.MinLogLevel)
 			return;
 
 		switch (MessageLogType)
